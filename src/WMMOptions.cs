@@ -11,6 +11,11 @@ public class WMMOptions
     {
         string path = Path.Combine(Path.GetDirectoryName(typeof(WMMOptions).Assembly.Location), "WMMOptions.xml");
 
+        if (!File.Exists(path))
+        {
+            return new WMMOptions(); //the defaults
+        }
+
         using (FileStream stream = File.OpenRead(path))
         {
             return (WMMOptions)new XmlSerializer(typeof(WMMOptions)).Deserialize(stream);

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using Xunit;
 
 public class BiomeRespawnDelayTests
@@ -8,7 +10,7 @@ public class BiomeRespawnDelayTests
         new WMMBiomeRespawnDelay.WMMBiomeRespawnDelay_Init().InitMod(new Mod()); //once: each call patches again
     }
 
-    //sets the delay of _entityGroupName at world time 1000 in biome _biomeId, biome 1 holding one group; the time recorded, or 0
+    //sets _entityGroupName's delay at world time 1000 in biome _biomeId; the time recorded, or 0
     static ulong RespawnTime(string _entityGroupName, int _delay = 80000, byte _biomeId = 1, string _groupName = null)
     {
         BiomeSpawnEntityGroupData group = new BiomeSpawnEntityGroupData { entityGroupRefName = _groupName ?? _entityGroupName, respawnDelayInWorldTime = _delay };
@@ -39,7 +41,10 @@ public class BiomeRespawnDelayTests
         Assert.Equal(81000UL, RespawnTime("Bandits"));
         Assert.Equal(81000UL, RespawnTime("WildGameForest"));
         Assert.Equal(8200UL, RespawnTime("Beefalo", 7200));
-        WMMOptions.GameOptions.BiomeRespawnDelay = 100;
+        string path = System.AppContext.BaseDirectory + "WMMOptions.xml";
+        File.Move(path, path + 0, true);
+        WMMOptions.GameOptions = (WMMOptions)typeof(WMMOptions).GetMethod("Load", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null); //no file
+        File.Move(path + 0, path);
 
         try
         {
