@@ -44,8 +44,7 @@ public class WMMBiomeRespawnDelay
                 return false; //do not send null value to game code
             }
 
-            var lists = BiomeSpawningClass.list;
-            BiomeSpawnEntityGroupList _entityGroupList = (BiomeSpawnEntityGroupList)lists[_biomeDefinition.m_sBiomeName];
+            BiomeSpawnEntityGroupList _entityGroupList = (BiomeSpawnEntityGroupList)BiomeSpawningClass.list[_biomeDefinition.m_sBiomeName];
 
             if (_entityGroupList == null)
             {
@@ -87,8 +86,7 @@ public class WMMBiomeRespawnDelay
                 return; //should not happen, but just in case
             }
 
-            var lists = BiomeSpawningClass.list;
-            BiomeSpawnEntityGroupList _entityGroupList = (BiomeSpawnEntityGroupList)lists[_biomeDefinition.m_sBiomeName];
+            BiomeSpawnEntityGroupList _entityGroupList = (BiomeSpawnEntityGroupList)BiomeSpawningClass.list[_biomeDefinition.m_sBiomeName];
 
             if (_entityGroupList == null)
             {
